@@ -44,7 +44,7 @@ using UnityEngine.Advertisements;
     public Text objText;
     /// <summary>
     /// Static so the value survives Application.LoadLevel; restartGame sets 1, nextLevel sets 2,
-    /// backToMain sets 0, for whatever reads it after "AllScenes" loads.
+    /// backToMain sets 0; SocailManager.Start reads it after "AllScenes" loads.
     /// </summary>
     public static int Scene = 0;
 

@@ -16,6 +16,12 @@ public class SocailManager : MonoBehaviour {
 		ShopScene.SetActive (false);
 		levelSelectionScene.SetActive (false);
 		loadingScene.SetActive (false);
+		// Back from a level by restartGame (Scene 1) or nextLevel (Scene 2): straight to the
+		// loading panel, which loads the saved env with the kept or next level.
+		if (GameManager.Scene != 0) {
+			StartMenuScene.SetActive (false);
+			loadingScene.SetActive (true);
+		}
 
 		// The flag is written as 1 before it is read, so sound always starts on at launch,
 		// whatever was saved.

@@ -7,6 +7,7 @@ public class SplashManager : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        AndroidPermissionsUsage.Instance.InitiatePermissionsUsage();
         // Invoke finds the method by name. Renaming startGame would make this call nothing, with
         // no compile error.
         Invoke("startGame", 4f);
