@@ -7,7 +7,7 @@ using UnityEngine;
 public class TimeManager : MonoBehaviour {
 
 	/// <summary>
-	/// Static so GameManager can pause it from its menus without a reference.
+	/// Set by GameManager's objective and pause menus; the clock holds while it is true.
 	/// </summary>
 	public static bool isTimerPaused;
 	public float levelTime;
