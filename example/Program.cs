@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 if (args.Contains("--android")) Application.platform = RuntimePlatform.Android;
 Scenes.register();
 EngineHost.Boot("Splash");
-settle();
+EngineHost.Settle();
 show();
 string line;
 while (!EngineHost.quit && (line = Console.ReadLine()) != null)
@@ -29,19 +29,13 @@ while (!EngineHost.quit && (line = Console.ReadLine()) != null)
         }
         if (words[0] == "wait") EngineHost.Wait(float.Parse(words[1], CultureInfo.InvariantCulture));
         else tap(words[0], words.Skip(1).FirstOrDefault());
-        settle();
+        EngineHost.Settle();
     }
     catch (Exception e)
     {
         Console.WriteLine("error: " + e.Message);
     }
     show();
-}
-
-// One frame, and more while each ends with a scene load, so the new scene's Start has run.
-static void settle()
-{
-    while (EngineHost.Frame()) { }
 }
 
 // "Type.method [arg]": the public method on the active script of that type.

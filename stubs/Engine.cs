@@ -233,6 +233,12 @@ namespace UnityEngine
             return name != null && load(name);
         }
 
+        /// <summary>One frame, and more while each ends with a scene load, so the new scene's Start has run.</summary>
+        public static void Settle()
+        {
+            while (Frame()) { }
+        }
+
         /// <summary>Runs frames for that much game time.</summary>
         public static void Wait(float seconds)
         {
@@ -279,7 +285,8 @@ namespace UnityEngine
             {
                 building = false;
             }
-            foreach (GameObject g in objects.Skip(first).Where(g => g.activeInHierarchy).ToList()) awaken(g);
+            // awaken goes down to the children, so it starts from the new scene's active roots.
+            foreach (GameObject g in objects.Skip(first).Where(g => g.transform.parent == null && g.activeInHierarchy).ToList()) awaken(g);
             return true;
         }
 

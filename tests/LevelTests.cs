@@ -121,7 +121,7 @@ public class LevelTests : Play
             find<GameManager>().levelComplete();
             Assert.Equal(1, PlayerPrefs.GetInt(key));
             find<GameManager>().backToMain();
-            settle();
+            EngineHost.Settle();
             Assert.True(find<LevelLockManager>().buttons[level].transform.GetComponent<Button>().interactable);
         }
         PlayerPrefs.DeleteAll();
@@ -138,10 +138,10 @@ public class LevelTests : Play
         game.readForGame();
         game.levelComplete();
         game.nextLevel();
-        settle();
+        EngineHost.Settle();
         Assert.True(find<SocailManager>().loadingScene.activeSelf);
         EngineHost.Wait(1);
-        settle();
+        EngineHost.Settle();
         Assert.Equal("City", EngineHost.loadedScene);
         Assert.Equal(1, PlayerPositionManager.currentLevel);
         Assert.StartsWith("Level 2:", find<GameManager>().objText.text);
@@ -153,9 +153,9 @@ public class LevelTests : Play
     {
         PlayerPrefs.SetInt("env", 4);
         race(3).restartGame();
-        settle();
+        EngineHost.Settle();
         EngineHost.Wait(1);
-        settle();
+        EngineHost.Settle();
         Assert.Equal("Forest", EngineHost.loadedScene);
         Assert.StartsWith("Level 4:", find<GameManager>().objText.text);
     }
@@ -165,7 +165,7 @@ public class LevelTests : Play
     {
         GameManager.Scene = 2;
         race(0).backToMain();
-        settle();
+        EngineHost.Settle();
         Assert.Equal("AllScenes", EngineHost.loadedScene);
         Assert.True(find<SocailManager>().StartMenuScene.activeSelf);
     }

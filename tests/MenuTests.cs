@@ -37,17 +37,17 @@ public class MenuTests : Play
         launch("AllScenes");
         MusicManager first = MusicManager.instance;
         Application.LoadLevel("AllScenes");
-        settle();
+        EngineHost.Settle();
         Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(MusicManager)));
         Assert.True(first && MusicManager.instance == first);
 
         Application.LoadLevel("loading");
-        settle();
+        EngineHost.Settle();
         Assert.False(MusicManager.instance);
 
         launch("AllScenes");
         find<LevelLockManager>().CityLevel(0);
-        settle();
+        EngineHost.Settle();
         Assert.Equal("AllScenes", EngineHost.loadedScene);
         Assert.False(MusicManager.instance);
     }
@@ -206,12 +206,12 @@ public class MenuTests : Play
             Assert.False(levels.levelSelectionScene.activeSelf);
         }
         levels.startLevel(7);
-        settle();
+        EngineHost.Settle();
         Assert.Equal("loading", EngineHost.loadedScene);
         Assert.Equal(7, PlayerPositionManager.currentLevel);
         launch("AllScenes");
         find<LevelLockManager>().backToMain();
-        settle();
+        EngineHost.Settle();
         Assert.Equal("startMenu", EngineHost.loadedScene);
     }
 
@@ -224,7 +224,7 @@ public class MenuTests : Play
             PlayerPrefs.SetInt("env", env);
             launch("loading");
             EngineHost.Wait(1);
-            settle();
+            EngineHost.Settle();
             Assert.Equal(scenes[env - 1], EngineHost.loadedScene);
         }
     }

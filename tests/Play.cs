@@ -26,13 +26,7 @@ public abstract class Play
     protected static void launch(string scene)
     {
         EngineHost.Boot(scene);
-        settle();
-    }
-
-    /// <summary>One frame, and more while a frame ends with a scene load, as the example runs.</summary>
-    protected static void settle()
-    {
-        while (EngineHost.Frame()) { }
+        EngineHost.Settle();
     }
 
     protected static T find<T>() where T : Object
