@@ -76,19 +76,19 @@ public class TruckSwitchManager : MonoBehaviour {
 	/// Each of these three methods leaves exactly one of streeing, btns and tlit active.
 	/// </summary>
 	public void useStreeingNow() {
-		streeing.SetActive (false);
-		btns.SetActive (false);
-		tlit.SetActive (true);
-	}
-	public void useBTNnow(){
 		streeing.SetActive (true);
 		btns.SetActive (false);
 		tlit.SetActive (false);
 	}
-	public void useTiltNow(){
+	public void useBTNnow(){
 		streeing.SetActive (false);
 		btns.SetActive (true);
 		tlit.SetActive (false);
+	}
+	public void useTiltNow(){
+		streeing.SetActive (false);
+		btns.SetActive (false);
+		tlit.SetActive (true);
 	}
 
 
