@@ -34,9 +34,9 @@ public class TruckSwitchManager : MonoBehaviour {
 		addedEngineRPM = defaultEngineRPM + 4000;
 	}
 	
-	public void switchManager(int levelNumber)
+	public void switchManager(int truckNumber)
     {
-		switch (levelNumber) {
+		switch (truckNumber) {
 		case 0:
 			nowInP1 ();
 			break;
